@@ -48,10 +48,10 @@ public class CarNpcTests
             Car("OutFly", 0, z: 29.5f),
         };
         cars[3].isFly = true;
+        foreach (var car in cars) car.speed = 1;
         foreach (var stays in new[] { true, false })
             foreach (var car in cars)
             {
-                car.speed = 1;
                 Call(car, "Update");
                 Assert.Equal(stays, GameObject.Find(car.gameObject.name) != null);
             }
