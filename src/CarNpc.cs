@@ -59,10 +59,10 @@ public class CarNpc : MonoBehaviour
     //检测是否脱离视野
     private void checkFlyOut()
     {
-        float z = Vector3.Distance(transform.position, player.transform.position);
+        float distance = Vector3.Distance(transform.position, player.transform.position);
         // A car that is flying is removed at 30 units straight-line distance from the player,
         // whatever its direction.
-        if (z >= 30)
+        if (distance >= 30)
         {
             removeMe();
         }
