@@ -141,10 +141,8 @@ public class CarNpc : MonoBehaviour
     {
         //产生效果，并放在撞击到的位置
         GameObject obj_boom = Instantiate(bom);
-        Transform trans = obj_boom.transform;
         // The effect is placed at height 5, five units ahead of the car in z, then scaled tenfold.
         obj_boom.transform.position = new Vector3(transform.position.x, 5, transform.position.z + 5);
-        trans.position = new Vector3(transform.position.x, 5, transform.position.z + 5);
 
         obj_boom.transform.localScale = new Vector3(10, 10, 10);
     }
